@@ -18,7 +18,7 @@ namespace ZnCommon.MyDataConnection
             if (conn == null)
             {
                 Dictionary<string, string> ini = ZnDatabaseConnection.ZnPub.DataPublic._znrw.IniReadN("dbconfig.ini", new string[][] { new string[] { "dataIp" }, new string[] { "dataName" }, new string[] { "SaName" }, new string[] { "SaPass" } });
-                conn = string.Format("Server={0};Database={1};User ID={2};Password={3};CharSet=utf8mb4", ini["dataIp"], ini["dataName"], ini["SaName"], ini["SaPass"]);
+                conn = new ZnDatabaseConnection.ZnPub.DatabaseUser(ini["dataIp"], ini["dataName"], ini["SaName"], ini["SaPass"]).ConnectionString();
             }
             using (MySqlConnection cn = new MySqlConnection(conn))
             using (MySqlCommand cmd = new MySqlCommand(sql, cn))

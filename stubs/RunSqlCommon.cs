@@ -11,7 +11,7 @@ namespace ZnDatabaseConnection
 
         public RunSqlCommon(ZnPub.DatabaseType type, ZnPub.DatabaseUser user)
         {
-            conn = string.Format("Server={0};Database={1};User ID={2};Password={3};CharSet=utf8mb4", user.Ip, user.Name, user.User, user.Pass);
+            conn = user.ConnectionString();
         }
 
         MySqlCommand Command(MySqlConnection cn, string sql, IDbDataParameter[] param)

@@ -21,6 +21,11 @@ namespace ZnDatabaseConnection.ZnPub
             User = user;
             Pass = pass;
         }
+
+        internal string ConnectionString()
+        {
+            return string.Format("Server={0};Database={1};User ID={2};Password={3};CharSet=utf8mb4", Ip, Name, User, Pass);
+        }
     }
 
     public class DataPublic

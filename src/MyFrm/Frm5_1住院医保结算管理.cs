@@ -54,9 +54,10 @@ namespace GalroNex.MyFrm
         ///</summary>
         private void B入院登记_Click(object sender, EventArgs e)
         {
-            if (Dr当前() != null)
+            DataRow dr = Dr当前();
+            if (dr != null)
             {
-                HisClass.SpJkInsertZyZyjl(Dr当前(), 0);
+                HisClass.SpJkInsertZyZyjl(dr, 0);
             }
         }
         ///<summary>
@@ -64,9 +65,10 @@ namespace GalroNex.MyFrm
         ///</summary>
         private void B出院登记_Click(object sender, EventArgs e)
         {
-            if (Dr当前() != null)
+            DataRow dr = Dr当前();
+            if (dr != null)
             {
-                HisClass.SpJkInsertZyZyjl(Dr当前(), 1);
+                HisClass.SpJkInsertZyZyjl(dr, 1);
             }
         }
         ///<summary>
@@ -74,9 +76,10 @@ namespace GalroNex.MyFrm
         ///</summary>
         private void B修改登记_Click(object sender, EventArgs e)
         {
-            if (Dr当前() != null)
+            DataRow dr = Dr当前();
+            if (dr != null)
             {
-                HisClass.SpJkInsertZyZyjl(Dr当前(), 2);
+                HisClass.SpJkInsertZyZyjl(dr, 2);
             }
         }
         ///<summary>
@@ -84,9 +87,10 @@ namespace GalroNex.MyFrm
         ///</summary>
         private void B取消登记_Click(object sender, EventArgs e)
         {
-            if (Dr当前() != null)
+            DataRow dr = Dr当前();
+            if (dr != null)
             {
-                HisClass.SpJkDeleteZyZyjl(Dr当前());
+                HisClass.SpJkDeleteZyZyjl(dr);
             }
         }
         ///<summary>
