@@ -126,7 +126,7 @@ namespace GalroNex.MyClass
         ///<summary>
         ///显示错误
         ///</summary>
-        private static bool ShoWErrow(string errMess)
+        private static bool ShowError(string errMess)
         {
             if (!string.IsNullOrEmpty(errMess))
             {
@@ -186,13 +186,13 @@ namespace GalroNex.MyClass
         ///<param name="type">登记类型</param>
         public static void SpJkInsertZyZyjl(System.Data.DataRow drGrid, int type)
         {
-            string errMersss = string.Empty;//错误提示
+            string errMess = string.Empty;//错误提示
             List<_dataIn> list = new List<_dataIn>();//传入数据
             list.Add(new _dataIn { para = "type", type = "i", len = 4, value = type });
-            list.Add(new _dataIn { para = "sdx", type = "s", len = 20, value = GetValue(drGrid["jzkh"], "行政区域编码", ref errMersss) });   //所属行政区域  
-            list.Add(new _dataIn { para = "grbh", type = "s", len = 20, value = GetValue(drGrid["xx_ylzh"], "个人编号", ref errMersss) });   //新农合证号             
-            list.Add(new _dataIn { para = "zyh", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "住院号", ref errMersss) });    //住院号 
-            string strr = GetValue(drGrid["XX_RYRQ"], "入院日期", ref errMersss);
+            list.Add(new _dataIn { para = "sdx", type = "s", len = 20, value = GetValue(drGrid["jzkh"], "行政区域编码", ref errMess) });   //所属行政区域  
+            list.Add(new _dataIn { para = "grbh", type = "s", len = 20, value = GetValue(drGrid["xx_ylzh"], "个人编号", ref errMess) });   //新农合证号             
+            list.Add(new _dataIn { para = "zyh", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "住院号", ref errMess) });    //住院号 
+            string strr = GetValue(drGrid["XX_RYRQ"], "入院日期", ref errMess);
             list.Add(new _dataIn { para = "rysj", type = "s", len = 10, value = string.IsNullOrEmpty(strr) ? "" : strr.Substring(0, 10) });    //入院时间
             if (type == 0)
             {
@@ -200,23 +200,23 @@ namespace GalroNex.MyClass
             }
             else
             {
-                strr = GetValue(drGrid["XX_CYRQ"], "出院日期", ref errMersss);
+                strr = GetValue(drGrid["XX_CYRQ"], "出院日期", ref errMess);
                 if (ZnGeneral.GetValueDateTime(drGrid["XX_CYRQ"]) < ZnGeneral.GetValueDateTime(drGrid["XX_RYRQ"]))
                 {
-                    errMersss += "\r\n出院时期小于入院日期!";
+                    errMess += "\r\n出院时期小于入院日期!";
                 }
             }
             list.Add(new _dataIn { para = "cysj", type = "s", len = 10, value = string.IsNullOrEmpty(strr) ? "" : strr.Substring(0, 10) });    //出院时间
             int iycts = type == 0 ? 1 : ZnGeneral.GetValueInt(drGrid["XX_ZYTS"]);
             if (iycts <= 0)
             {
-                errMersss += "\r\n住院天数不能为0!";
+                errMess += "\r\n住院天数不能为0!";
             }
             list.Add(new _dataIn { para = "zyts", type = "n", len = 4, value = iycts });    //住院天数
 
-            list.Add(new _dataIn { para = "ryks", type = "s", len = 20, value = GetValue(MyPublic.GetKsbm(ZnGeneral.GetValueString(drGrid["XX_RYKB"]).Trim()), "入院科室编码", ref errMersss) });//入院科室编码
-            list.Add(new _dataIn { para = "ryksname", type = "s", len = 60, value = GetValue(drGrid["XX_RYKB"], "入院科室名称", ref errMersss) });       //入院科室名称
-            list.Add(new _dataIn { para = "zdys", type = "s", len = 20, value = GetValue(drGrid["XX_MZYS"], "主治医生", ref errMersss) });           //主治医生
+            list.Add(new _dataIn { para = "ryks", type = "s", len = 20, value = GetValue(MyPublic.GetKsbm(ZnGeneral.GetValueString(drGrid["XX_RYKB"]).Trim()), "入院科室编码", ref errMess) });//入院科室编码
+            list.Add(new _dataIn { para = "ryksname", type = "s", len = 60, value = GetValue(drGrid["XX_RYKB"], "入院科室名称", ref errMess) });       //入院科室名称
+            list.Add(new _dataIn { para = "zdys", type = "s", len = 20, value = GetValue(drGrid["XX_MZYS"], "主治医生", ref errMess) });           //主治医生
 
             System.Collections.Hashtable hRysq = new System.Collections.Hashtable();
             hRysq.Add("危", "1");
@@ -226,25 +226,25 @@ namespace GalroNex.MyClass
             if (!hRysq.Contains(ZnGeneral.GetValueString(drGrid["XX_RYSQK"]).Trim()))
             {
                 strr = "";
-                errMersss += "\r\n入院状态未录入或录入错误!";
+                errMess += "\r\n入院状态未录入或录入错误!";
             }
             else
             {
                 strr = hRysq[ZnGeneral.GetValueString(drGrid["XX_RYSQK"]).Trim()].ToString();
             }
             list.Add(new _dataIn { para = "ryzt", type = "s", len = 10, value = strr });                           //入院状态
-            list.Add(new _dataIn { para = "ryzd", type = "s", len = 10, value = GetValue(drGrid["xx_ryzd"], "入院诊断编码", ref errMersss) });           //入院诊断编码            
+            list.Add(new _dataIn { para = "ryzd", type = "s", len = 10, value = GetValue(drGrid["xx_ryzd"], "入院诊断编码", ref errMess) });           //入院诊断编码            
 
             strr = MyPublic.GetKsbm(ZnGeneral.GetValueString(drGrid["XX_CYKB"]).Trim());
             if (type != 0)
             {
-                strr = GetValue(strr, "出院科室编码", ref errMersss);
+                strr = GetValue(strr, "出院科室编码", ref errMess);
             }
             list.Add(new _dataIn { para = "cyks", type = "s", len = 20, value = strr });
             strr = ZnGeneral.GetValueString(drGrid["XX_CYKB"]).Trim();
             if (type != 0)
             {
-                strr = GetValue(strr, "出院科室名称", ref errMersss);
+                strr = GetValue(strr, "出院科室名称", ref errMess);
             }
             list.Add(new _dataIn { para = "cyksname", type = "s", len = 60, value = strr });       //出院科室名称
 
@@ -252,11 +252,11 @@ namespace GalroNex.MyClass
             strr = ZnGeneral.GetValueString(drGrid["QZZD_DM"]).Trim();
             if (type != 0)
             {
-                strr = GetValue(strr, "出院诊断", ref errMersss);
+                strr = GetValue(strr, "出院诊断", ref errMess);
             }
             list.Add(new _dataIn { para = "cyzd", type = "s", len = 10, value = strr });//出院诊断           
 
-            if (!ShoWErrow(errMersss))
+            if (!ShowError(errMess))
             {
                 return;
             }
@@ -309,9 +309,9 @@ namespace GalroNex.MyClass
             _runsqlhis.RunDataDel("hzyl_bc_zyfymxb", string.Format("zyh='{0}'", ZnGeneral.GetValueString(drGrid["XX_ZYH"]).Replace("'", "''")));
             foreach (DataRow dr in dtCfq.Rows)
             {
-                string errMersss = string.Empty;//错误提示
+                string errMess = string.Empty;//错误提示
                 list.Clear();
-                list.Add(new _dataIn { para = "zyh", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "住院号", ref errMersss) });
+                list.Add(new _dataIn { para = "zyh", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "住院号", ref errMess) });
                 list.Add(new _dataIn { para = "detailid", type = "s", len = 20, value = dr["ID"] });
                 list.Add(new _dataIn { para = "sfrq", type = "s", len = 16, value = ZnGeneral.GetValueString(dr["ZY_ZXSJ"]).Substring(0, 16) });
 
@@ -326,20 +326,20 @@ namespace GalroNex.MyClass
                 }
                 else
                 {
-                    errMersss += string.Format("{0} 保险类型【{1}】应为【药品或诊疗】!", dr["XY_YM"], strr);
+                    errMess += string.Format("{0} 保险类型【{1}】应为【药品或诊疗】!", dr["XY_YM"], strr);
                 }
                 list.Add(new _dataIn { para = "xmlx", type = "n", len = 1, value = ZnGeneral.GetValueInt(strr) });    //项目类型
 
-                list.Add(new _dataIn { para = "xmyybm", type = "s", len = 20, value = GetValue(dr["XMBM"], "项目编码", ref errMersss) });    //项目编码
+                list.Add(new _dataIn { para = "xmyybm", type = "s", len = 20, value = GetValue(dr["XMBM"], "项目编码", ref errMess) });    //项目编码
                 list.Add(new _dataIn { para = "xmzxbm", type = "s", len = 20, value = "" });    //项目中心编码
-                list.Add(new _dataIn { para = "xmmc", type = "s", len = 60, value = GetValue(dr["XY_YM"], "项目名称", ref errMersss) });  //项目名称
+                list.Add(new _dataIn { para = "xmmc", type = "s", len = 60, value = GetValue(dr["XY_YM"], "项目名称", ref errMess) });  //项目名称
                 list.Add(new _dataIn { para = "xmgg", type = "s", len = 30, value = dr["XY_GG"] });  //项目规格
                 list.Add(new _dataIn { para = "xmdj", type = "n", len = 12, value = ZnGeneral.GetValueDecimal(dr["XY_SJ"]) });  //项目单价
                 list.Add(new _dataIn { para = "xmdw", type = "s", len = 10, value = dr["XY_DW"] });  //项目单位
                 list.Add(new _dataIn { para = "sl", type = "n", len = 12, value = ZnGeneral.GetValueDecimal(dr["XY_ZJL"]) });  //数量
                 list.Add(new _dataIn { para = "je", type = "n", len = 12, value = ZnGeneral.GetValueDecimal(dr["XY_SE"]) });   //金额
 
-                if (!ShoWErrow(errMersss))
+                if (!ShowError(errMess))
                 {
                     okk = false;
                     mpb.PtValue(100);
@@ -408,15 +408,15 @@ namespace GalroNex.MyClass
             _runsqlhis.RunDataDel("hzyl_bc_jsfy", string.Format("zyh='{0}'", ZnGeneral.GetValueString(drGrid["XX_ZYH"]).Replace("'", "''")));
             foreach (DataRow dr in dt.Rows)
             {
-                string errMersss = string.Empty;//错误提示
+                string errMess = string.Empty;//错误提示
                 list.Clear();
-                list.Add(new _dataIn { para = "zyh", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "住院号", ref errMersss) });
-                list.Add(new _dataIn { para = "jsid", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "结算发票号", ref errMersss) });
-                list.Add(new _dataIn { para = "fybm_yy", type = "s", len = 10, value = GetValue(dr["bm"], string.Format("【{0}】HIS费用名编码", dr["mc"]), ref errMersss) });
-                list.Add(new _dataIn { para = "fybm_zx", type = "s", len = 10, value = GetValue(dr["ybbm"], string.Format("【{0}】医保中心费用名编码", dr["mc"]), ref errMersss) });
-                list.Add(new _dataIn { para = "fymc", type = "s", len = 60, value = GetValue(dr["mc"], "费用名称", ref errMersss) });
+                list.Add(new _dataIn { para = "zyh", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "住院号", ref errMess) });
+                list.Add(new _dataIn { para = "jsid", type = "s", len = 20, value = GetValue(drGrid["XX_ZYH"], "结算发票号", ref errMess) });
+                list.Add(new _dataIn { para = "fybm_yy", type = "s", len = 10, value = GetValue(dr["bm"], string.Format("【{0}】HIS费用名编码", dr["mc"]), ref errMess) });
+                list.Add(new _dataIn { para = "fybm_zx", type = "s", len = 10, value = GetValue(dr["ybbm"], string.Format("【{0}】医保中心费用名编码", dr["mc"]), ref errMess) });
+                list.Add(new _dataIn { para = "fymc", type = "s", len = 60, value = GetValue(dr["mc"], "费用名称", ref errMess) });
                 list.Add(new _dataIn { para = "je", type = "n", len = 12, value = dr["je"] });
-                if (!ShoWErrow(errMersss))
+                if (!ShowError(errMess))
                 {
                     okk = false;
                     mpb.PtValue(100);
