@@ -25,8 +25,8 @@ namespace GalroNex.MyClass
                 if (runsqlhis == null)
                 {
                     Dictionary<string, string> _ObConfigB = ZnDatabaseConnection.ZnPub.DataPublic._znrw.IniReadN("ZnIgdjm.ini", new string[][] { new string[] { "dataIp", "" }, new string[] { "dataName", "" } });
-                    Dictionary<string, string> _ObSaiben = ZnDatabaseConnection.ZnPub.DataPublic._znrw.IniReadN("dbconfig.ini", new string[][] { new string[] { "SaName" }, new string[] { "SaPass" } });
-                    runsqlhis = new ZnDatabaseConnection.RunSqlCommon(ZnDatabaseConnection.ZnPub.DatabaseType.SqlServer, new ZnDatabaseConnection.ZnPub.DatabaseUser(_ObConfigB["dataIp"], _ObConfigB["dataName"], _ObSaiben["SaName"], _ObSaiben["SaPass"]));
+                    Dictionary<string, string> _ObConfigSa = ZnDatabaseConnection.ZnPub.DataPublic._znrw.IniReadN("dbconfig.ini", new string[][] { new string[] { "SaName" }, new string[] { "SaPass" } });
+                    runsqlhis = new ZnDatabaseConnection.RunSqlCommon(ZnDatabaseConnection.ZnPub.DatabaseType.SqlServer, new ZnDatabaseConnection.ZnPub.DatabaseUser(_ObConfigB["dataIp"], _ObConfigB["dataName"], _ObConfigSa["SaName"], _ObConfigSa["SaPass"]));
                 }
                 return runsqlhis;
             }
@@ -207,12 +207,12 @@ namespace GalroNex.MyClass
                 }
             }
             list.Add(new _dataIn { para = "cysj", type = "s", len = 10, value = string.IsNullOrEmpty(strr) ? "" : strr.Substring(0, 10) });    //出院时间
-            int iycts = type == 0 ? 1 : ZnGeneral.GetValueInt(drGrid["XX_ZYTS"]);
-            if (iycts <= 0)
+            int izyts = type == 0 ? 1 : ZnGeneral.GetValueInt(drGrid["XX_ZYTS"]);
+            if (izyts <= 0)
             {
                 errMess += "\r\n住院天数不能为0!";
             }
-            list.Add(new _dataIn { para = "zyts", type = "n", len = 4, value = iycts });    //住院天数
+            list.Add(new _dataIn { para = "zyts", type = "n", len = 4, value = izyts });    //住院天数
 
             list.Add(new _dataIn { para = "ryks", type = "s", len = 20, value = GetValue(MyPublic.GetKsbm(ZnGeneral.GetValueString(drGrid["XX_RYKB"]).Trim()), "入院科室编码", ref errMess) });//入院科室编码
             list.Add(new _dataIn { para = "ryksname", type = "s", len = 60, value = GetValue(drGrid["XX_RYKB"], "入院科室名称", ref errMess) });       //入院科室名称
@@ -260,20 +260,20 @@ namespace GalroNex.MyClass
             {
                 return;
             }
-            string money = string.Empty;
+            string mess = string.Empty;
             if (type == 0)
             {
-                money = "入院登记";
+                mess = "入院登记";
             }
             else if (type == 1)
             {
-                money = "出院登记";
+                mess = "出院登记";
             }
             if (type == 2)
             {
-                money = "修改住院登记";
+                mess = "修改住院登记";
             }
-            bool b = (bool)RunProc("sp_jk_insert_zy_zyjl", list, false, money);
+            bool b = (bool)RunProc("sp_jk_insert_zy_zyjl", list, false, mess);
             if (b)
             {
                 drGrid["prm_akc190"] = type.ToString();
