@@ -94,7 +94,7 @@ namespace GalroNex.MyClass
                     obreturn = true;
                     if (!string.IsNullOrEmpty(mess))
                     {
-                        ZnGeneral.JbMess((ob.ToString() + ":" + s.ToString() + ":" + mess + "成功!"));
+                        ZnGeneral.JbMess(ob.ToString() + ":" + s.ToString() + ":" + mess + "成功!");
                     }
                 }
                 else
@@ -102,7 +102,7 @@ namespace GalroNex.MyClass
                     obreturn = false;
                     if (!string.IsNullOrEmpty(mess))
                     {
-                        ZnGeneral.JbMess((ob.ToString() + ":" + s.ToString() + ":" + mess + "失败!"));
+                        ZnGeneral.JbMess(ob.ToString() + ":" + s.ToString() + ":" + mess + "失败!");
                     }
                 }
             }
