@@ -7,7 +7,7 @@ using GalroNex.MyFrm;
 using Xunit;
 
 ///<summary>
-///Jobs 4–9: the 住院医保结算管理 window and its buttons, checked in the stand-in databases.
+///The 住院医保结算管理 window and its buttons, checked in the stand-in databases.
 ///</summary>
 public class 住院Tests
 {

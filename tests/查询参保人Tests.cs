@@ -6,7 +6,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 ///<summary>
-///Jobs 1–3: the host menu, the insured lookup dialog, GetCyxx and QueryGrxx.
+///The host menu, the insured lookup dialog, GetCyxx and QueryGrxx.
 ///</summary>
 public class 查询参保人Tests
 {
